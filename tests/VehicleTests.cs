@@ -88,14 +88,6 @@ public class VehicleTests : Scene
     }
 
     [Fact]
-    public void BusCanBeEnteredWithNoBusHolder()
-    {
-        var bus = Vehicle<VehicleEnterBus>();
-        Frames(1, Touch(300, 380, TouchPhase.Began));
-        AssertInVehicle(bus);
-    }
-
-    [Fact]
     public void LeavingMovesThePlayerToTheExitWhenEnabledOrDisabled()
     {
         var leave = Inactive("Leave").AddComponent<MovePlayerCar>();

@@ -24,11 +24,10 @@ namespace UnityEngine
     {
     }
 
-    /// <summary>Kept as the rotation that GUIUtility.RotateAroundPivot gave it.</summary>
+    /// <summary>Kept as the angle that GUIUtility.RotateAroundPivot turns it by.</summary>
     public struct Matrix4x4
     {
         public float angle;
-        public Vector2 pivot;
     }
 
     public class GUITexture : Behaviour
@@ -65,6 +64,6 @@ namespace UnityEngine
     public static class GUIUtility
     {
         public static void RotateAroundPivot(float angle, Vector2 pivotPoint) =>
-            GUI.matrix = new Matrix4x4 { angle = GUI.matrix.angle + angle, pivot = pivotPoint };
+            GUI.matrix = new Matrix4x4 { angle = GUI.matrix.angle + angle };
     }
 }

@@ -33,10 +33,10 @@ public class CarControl : MonoBehaviour
         }
 
         speed = Mathf.Clamp(speed, -topSpeed, topSpeed);
-        // The wheel sets SteerLR to -1 on both sides, so a positive angle turns the heading left;
+        // SteerLR is 1 for a wheel turned left and -1 for right, steerMax the size of the turn;
         // a standing car does not turn.
         var angles = transform.localEulerAngles;
-        angles.y += CarMain.SteerLR * steerMax * turnRate * speed * Time.deltaTime;
+        angles.y -= CarMain.SteerLR * Mathf.Abs(steerMax) * turnRate * speed * Time.deltaTime;
         transform.localEulerAngles = angles;
         rigidbody.velocity = transform.TransformDirection(Vector3.forward * speed);
     }

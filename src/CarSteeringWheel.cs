@@ -56,7 +56,7 @@ public class CarSteeringWheel : MonoBehaviour
 
         if (wheelAngle > 0)
         {
-            CarMain.SteerLR = -1;
+            CarMain.SteerLR = 1;
         }
 
         if (wheelBeingHeld)

@@ -7,6 +7,8 @@ public class GasButton : MonoBehaviour
 {
     private int touchCount;
 
+    private int touchId = -1;
+
     public Texture2D GasTexture;
 
     public Texture2D GasNot;
@@ -17,16 +19,17 @@ public class GasButton : MonoBehaviour
         while (i < Input.touchCount)
         {
             var touch = Input.GetTouch(i);
-            // Engine is set on touch start and cleared on touch end; both need the touch to be
-            // over the button, so lifting outside leaves CarEngine at 1.
+            // Engine is set on a touch start over the button and cleared when that finger lifts,
+            // wherever it is then.
             if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
             {
                 CarMain.CarEngine = 1;
+                touchId = touch.fingerId;
                 touchCount++;
                 guiTexture.texture = GasNot;
             }
 
-            if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
+            if (touch.phase == TouchPhase.Ended && touch.fingerId == touchId)
             {
                 guiTexture.texture = GasTexture;
                 CarMain.CarEngine = 0;

@@ -28,15 +28,18 @@ public class DrivingTests : Scene
     }
 
     [Fact]
-    public void GasIgnoresTouchesThatBeginOrEndOffTheButton()
+    public void GasIgnoresOtherFingersAndStopsWhenItsFingerLiftsOffTheButton()
     {
         var gas = Button<GasButton>();
         Frames(1, Touch(500, 50, TouchPhase.Began));
         Assert.Equal(0, CarMain.CarEngine);
         Assert.Null(gas.guiTexture.texture);
-        Frames(1, Touch(50, 50, TouchPhase.Began));
-        Frames(1, Touch(500, 50, TouchPhase.Ended));
+        Frames(1, Touch(50, 50, TouchPhase.Began, 1));
+        Frames(1, Touch(50, 50, TouchPhase.Stationary, 1), Touch(500, 50, TouchPhase.Ended));
         Assert.Equal(1, CarMain.CarEngine);
+        Frames(1, Touch(500, 50, TouchPhase.Ended, 1));
+        Assert.Equal(0, CarMain.CarEngine);
+        Assert.Same(gas.GasTexture, gas.guiTexture.texture);
     }
 
     [Fact]
@@ -57,7 +60,7 @@ public class DrivingTests : Scene
         Assert.Same(brake.BrakeNot, brake.guiTexture.texture);
         Frames(60);
         Assert.Equal(Vector3.zero, Velocity);
-        Frames(1, Touch(50, 50, TouchPhase.Ended));
+        Frames(1, Touch(500, 50, TouchPhase.Ended));
         Assert.Equal(0, CarMain.BrakeHand);
         Assert.Same(brake.BrakeTexture, brake.guiTexture.texture);
     }
@@ -71,7 +74,7 @@ public class DrivingTests : Scene
         Assert.Same(reverse.ReverseTexture, reverse.guiTexture.texture);
         Frames(60);
         Assert.InRange(Velocity.z, -10, -9);
-        Frames(1, Touch(50, 50, TouchPhase.Ended));
+        Frames(1, Touch(500, 50, TouchPhase.Ended));
         Assert.Equal(0, CarMain.ReverseGear);
         Assert.Same(reverse.ReverseNot, reverse.guiTexture.texture);
     }
@@ -111,6 +114,7 @@ public class DrivingTests : Scene
         TurnWheel(600);
         Frames(30, Touch(600, 120, TouchPhase.Stationary));
         Assert.Equal(50, CarSteeringWheel.wheelAngle);
+        Assert.Equal((50, 1), (CarControl.steerMax, CarMain.SteerLR));
         Assert.Equal(0, car.transform.localEulerAngles.y);
         car.rigidbody.velocity = new Vector3(0, 0, 10);
         Frames(30, Touch(600, 120, TouchPhase.Stationary));

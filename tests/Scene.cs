@@ -26,8 +26,8 @@ public abstract class Scene
         }
     }
 
-    protected static Touch Touch(float x, float y, TouchPhase phase) =>
-        new Touch { position = new Vector2(x, y), phase = phase };
+    protected static Touch Touch(float x, float y, TouchPhase phase, int finger = 0) =>
+        new Touch { position = new Vector2(x, y), phase = phase, fingerId = finger };
 
     /// <summary>A button over the screen's bottom-left 100 by 100 pixels, with a blank texture in each slot.</summary>
     protected static T Button<T>() where T : MonoBehaviour => (T)Button(typeof(T));

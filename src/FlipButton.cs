@@ -23,23 +23,23 @@ public class FlipButton : MonoBehaviour
 			// Only the Began phase acts, so a held finger rights the car once, not every frame.
 			if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
 			{
-				((Component)CarMain.m_Car).rigidbody.velocity = Vector3.zero;
-				((Component)CarMain.m_Car).rigidbody.angularVelocity = Vector3.zero;
+				CarMain.m_Car.rigidbody.velocity = Vector3.zero;
+				CarMain.m_Car.rigidbody.angularVelocity = Vector3.zero;
 				// Motion is zeroed first so the car stops tumbling. localEulerAngles returns a
 				// copy, so pitch is cleared on it and written back.
 				int num = 0;
-				Vector3 localEulerAngles = ((Component)CarMain.m_Car).transform.localEulerAngles;
+				Vector3 localEulerAngles = CarMain.m_Car.transform.localEulerAngles;
 				float x = (localEulerAngles.x = num);
-				Vector3 vector = (((Component)CarMain.m_Car).transform.localEulerAngles = localEulerAngles);
+				Vector3 vector = (CarMain.m_Car.transform.localEulerAngles = localEulerAngles);
 				// Roll is cleared the same way. Yaw stays, so the car keeps its heading before
 				// being lifted 1.6 units.
 				int num2 = 0;
-				Vector3 localEulerAngles2 = ((Component)CarMain.m_Car).transform.localEulerAngles;
+				Vector3 localEulerAngles2 = CarMain.m_Car.transform.localEulerAngles;
 				float z = (localEulerAngles2.z = num2);
-				Vector3 vector2 = (((Component)CarMain.m_Car).transform.localEulerAngles = localEulerAngles2);
-				((Component)CarMain.m_Car).transform.position += new Vector3((float)0, 1.6f, (float)0);
+				Vector3 vector2 = (CarMain.m_Car.transform.localEulerAngles = localEulerAngles2);
+				CarMain.m_Car.transform.position += new Vector3(0, 1.6f, 0);
 				touchCount++;
-				((GUITexture)guiTexture).texture = FlipNot;
+				guiTexture.texture = FlipNot;
 			}
 			i++;
 		}
@@ -47,7 +47,7 @@ public class FlipButton : MonoBehaviour
 		// ends over the button.
 		if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
 		{
-			((GUITexture)guiTexture).texture = FlipTexture;
+			guiTexture.texture = FlipTexture;
 		}
 	}
 

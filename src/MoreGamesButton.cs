@@ -21,11 +21,11 @@ public class MoreGamesButton : MonoBehaviour
 			if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))
 			{
 				touchCount++;
-				((GUITexture)guiTexture).texture = ButtonTexture;
+				guiTexture.texture = ButtonTexture;
 			}
 			else
 			{
-				((GUITexture)guiTexture).texture = ButtonPressed;
+				guiTexture.texture = ButtonPressed;
 			}
 		}
 	}

@@ -24,11 +24,11 @@ public class PauseButton : MonoBehaviour
 			{
 				touchCount++;
 				pauseEnabled = true;
-				((GUITexture)guiTexture).texture = AimTexture;
+				guiTexture.texture = AimTexture;
 			}
 			else
 			{
-				((GUITexture)guiTexture).texture = AimNot;
+				guiTexture.texture = AimNot;
 			}
 		}
 	}

@@ -22,11 +22,11 @@ public class PromotionButton : MonoBehaviour
 				// The store page opens once per touch, since only the Began phase gets here. The
 				// pressed image lasts that single frame.
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplestudio.promotedgame");
-				((GUITexture)guiTexture).texture = NewGamePressed;
+				guiTexture.texture = NewGamePressed;
 			}
 			else
 			{
-				((GUITexture)guiTexture).texture = NewGameTexture;
+				guiTexture.texture = NewGameTexture;
 			}
 		}
 	}

@@ -23,11 +23,11 @@ public class SteerLeftButton : MonoBehaviour
 			if (guiTexture.HitTest(touch.position))
 			{
 				touchCount++;
-				((GUITexture)guiTexture).texture = SteerLeftTexture;
+				guiTexture.texture = SteerLeftTexture;
 			}
 			else
 			{
-				((GUITexture)guiTexture).texture = SteerLeftNot;
+				guiTexture.texture = SteerLeftNot;
 			}
 		}
 	}

@@ -22,11 +22,11 @@ public class SteerRightButton : MonoBehaviour
 			if (guiTexture.HitTest(touch.position))
 			{
 				touchCount++;
-				((GUITexture)guiTexture).texture = SteerRightTexture;
+				guiTexture.texture = SteerRightTexture;
 			}
 			else
 			{
-				((GUITexture)guiTexture).texture = SteerRightNot;
+				guiTexture.texture = SteerRightNot;
 			}
 		}
 	}

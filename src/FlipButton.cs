@@ -27,16 +27,14 @@ public class FlipButton : MonoBehaviour
 				CarMain.m_Car.rigidbody.angularVelocity = Vector3.zero;
 				// Motion is zeroed first so the car stops tumbling. localEulerAngles returns a
 				// copy, so pitch is cleared on it and written back.
-				int num = 0;
 				Vector3 localEulerAngles = CarMain.m_Car.transform.localEulerAngles;
-				float x = (localEulerAngles.x = num);
-				Vector3 vector = (CarMain.m_Car.transform.localEulerAngles = localEulerAngles);
+				localEulerAngles.x = 0;
+				CarMain.m_Car.transform.localEulerAngles = localEulerAngles;
 				// Roll is cleared the same way. Yaw stays, so the car keeps its heading before
 				// being lifted 1.6 units.
-				int num2 = 0;
-				Vector3 localEulerAngles2 = CarMain.m_Car.transform.localEulerAngles;
-				float z = (localEulerAngles2.z = num2);
-				Vector3 vector2 = (CarMain.m_Car.transform.localEulerAngles = localEulerAngles2);
+				localEulerAngles = CarMain.m_Car.transform.localEulerAngles;
+				localEulerAngles.z = 0;
+				CarMain.m_Car.transform.localEulerAngles = localEulerAngles;
 				CarMain.m_Car.transform.position += new Vector3(0, 1.6f, 0);
 				touchCount++;
 				guiTexture.texture = FlipNot;

@@ -19,11 +19,10 @@ public class NitroButton : MonoBehaviour
 
     public virtual void Update()
     {
-        var i = 0;
         var touch = default(Touch);
         // The for loop leaves touch holding the last touch of this frame, or the default touch
         // when there are none.
-        for (; i < Input.touchCount; i++)
+        for (var i = 0; i < Input.touchCount; i++)
         {
             touch = Input.GetTouch(i);
             if (touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position))

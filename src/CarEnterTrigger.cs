@@ -13,9 +13,9 @@ public class CarEnterTrigger : MonoBehaviour
     /// <summary>
     /// Shows the enter-vehicle object while an object tagged Player is inside this trigger.
     /// </summary>
-    public virtual void OnTriggerEnter(Collider Player)
+    public virtual void OnTriggerEnter(Collider other)
     {
-        if (Player.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             VehicleEnterScript.gameObject.SetActive(true);
         }

@@ -9,7 +9,7 @@ public class DeadMenu : MonoBehaviour
 
     public string SceneOneName = "Level One";
 
-    private string fpskit = "YOU ARE DEAD";
+    private string title = "YOU ARE DEAD";
 
     public GUIStyle Buttonz;
 
@@ -22,7 +22,7 @@ public class DeadMenu : MonoBehaviour
     public virtual void OnGUI()
     {
         // Title is centred in a 100-pixel-wide box at the top.
-        GUI.Label(new Rect((Screen.width - 100) / 2, 10, 100, 100), fpskit, Textz);
+        GUI.Label(new Rect((Screen.width - 100) / 2, 10, 100, 100), title, Textz);
         // Button is 200 by 80, anchored 200 pixels from the right and bottom edges.
         if (GUI.Button(new Rect(Screen.width - 200, Screen.height - 200, 200, 80), SceneOneName))
         {
